@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows.Forms;
 using PopSpriteEditor;
+using BmpImage = BMP;
 
 #pragma warning disable CS1591
 

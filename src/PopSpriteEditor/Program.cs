@@ -1,0 +1,23 @@
+using System;
+using System.Windows.Forms;
+
+namespace PopSpriteEditor
+{
+    static class Program
+    {
+        /// <summary>
+        /// Set by Options > Full color palette: sprite exports are then 24-bit bitmaps instead of
+        /// 8-bit ones that carry the palette.
+        /// </summary>
+        public static bool ace;
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            GlobalForms.MainWindow = new MainForm();
+            Application.Run(GlobalForms.MainWindow);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+// Stand-in for the msclr marshalling library: its char buffer, the gcroot holders of a Bitmap, a
+// ToolTip and a string (a GCHandle kept as an int at +0), and its allocate and free.
+using System.Runtime.InteropServices;
+
+namespace msclr.interop.details
+{
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    struct jn
+    {
+    }
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+struct jf
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+struct jg
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+struct jh
+{
+}
+
+internal partial class Module1
+{
+	internal static unsafe void* cje(uint _Size)
+	{
+		return @new(_Size);
+	}
+
+	internal static unsafe void cjg(void* _Ptr)
+	{
+		Marshal.FreeHGlobal((System.IntPtr)_Ptr);
+	}
+
+	internal static unsafe void cjg(int _Ptr)
+	{
+		cjg((void*)_Ptr);
+	}
+}
