@@ -50,7 +50,7 @@ namespace PopSpriteEditor
 
         /// <summary>
         /// Reads a bank file. A file that is not a bank, or is shorter than its entries and data
-        /// say, throws an IOException.
+        /// say, throws an InvalidDataException or an EndOfStreamException.
         /// </summary>
         public static CSprite Read(string path)
         {
@@ -73,7 +73,7 @@ namespace PopSpriteEditor
                     int x = 0;
                     for (sbyte n = data.ReadSByte(); n != 0; n = data.ReadSByte())
                     {
-                        if (x + Math.Abs(n) > sprite.Width)
+                        if (x + Math.Abs((int)n) > sprite.Width)
                         {
                             throw new InvalidDataException(path + ": a row of sprite " + bank.Sprites.Count + " is wider than the sprite.");
                         }

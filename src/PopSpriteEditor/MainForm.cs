@@ -206,7 +206,7 @@ namespace PopSpriteEditor
             {
                 Bank = CSprite.Read(path);
             }
-            catch (IOException ex)
+            catch (Exception ex) when (ex is IOException || ex is InvalidDataException)
             {
                 MessageBox.Show(ex.Message, "PopSpriteEditor", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
