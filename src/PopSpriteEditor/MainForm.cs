@@ -25,6 +25,7 @@ namespace PopSpriteEditor
 
         private void ctrlSpriteSize_ValueChanged(object sender, EventArgs e)
         {
+            FitEditorPicture();
             ctrlSpriteImg2.Invalidate();
         }
 
@@ -234,6 +235,7 @@ namespace PopSpriteEditor
                 return;
             }
             ctrlGroupBoxSelect.Text = "Sprite: #" + index;
+            FitEditorPicture();
             ctrlSpriteImg.Invalidate();
             ctrlSpriteImg2.Invalidate();
             if (debugDataToolStripMenuItem.Checked)
@@ -271,14 +273,19 @@ namespace PopSpriteEditor
 
         private void ctrlSpriteImg2_Paint(object sender, PaintEventArgs e)
         {
-            int zoom = ctrlSpriteSize.Value;
+            DrawSprite(e.Graphics, ctrlSpriteSize.Value);
+        }
+
+        /// <summary>
+        /// The editor picture grows to fit the zoomed sprite, so the panel around it scrolls.
+        /// </summary>
+        private void FitEditorPicture()
+        {
             if (SelectedSprite >= 0)
             {
-                // The picture grows to fit the zoomed sprite, so the panel around it scrolls.
                 CSprite.DATA sprite = Bank.Sprites[SelectedSprite];
-                ctrlSpriteImg2.Size = new Size(sprite.Width * zoom, sprite.Height * zoom);
+                ctrlSpriteImg2.Size = new Size(sprite.Width * ctrlSpriteSize.Value, sprite.Height * ctrlSpriteSize.Value);
             }
-            DrawSprite(e.Graphics, zoom);
         }
 
         /// <summary>
