@@ -52,11 +52,11 @@ namespace PopSpriteEditor
 
         private void ctrlNumericGoto_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && ctrlListSprites.Items.Count > 0)
             {
                 // The box allows up to 9999, but the list may be shorter, so a larger value is
                 // clamped to the last item and written back so the box shows the sprite actually
-                // selected.
+                // selected. With no sprite listed there is nothing to select.
                 ushort spriteID = (ushort)ctrlNumericGoto.Value;
 
                 if (ctrlListSprites.Items.Count <= spriteID)

@@ -67,6 +67,11 @@ namespace PopSpriteEditor.Tests
                 Ui.Call(form, "ctrlNumericGoto_KeyDown", form, new KeyEventArgs(Keys.Return));
                 Assert.Equal("Sprite: #1", Ui.Get<GroupBox>(form, "ctrlGroupBoxSelect").Text);
                 Assert.Equal(Ui.Colour(9).ToArgb(), Paint(form, "ctrlSpriteImg_Paint").GetPixel(0, 0).ToArgb());
+
+                // With no sprite listed, Enter selects nothing and the box keeps its number.
+                form.OpenBank(Ui.Bank());
+                Ui.Call(form, "ctrlNumericGoto_KeyDown", form, new KeyEventArgs(Keys.Return));
+                Assert.Equal(1, Ui.Get<NumericUpDown>(form, "ctrlNumericGoto").Value);
             }
         }
 
