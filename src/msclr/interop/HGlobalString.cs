@@ -21,10 +21,12 @@ namespace msclr.interop
 
         private void Free()
         {
-            // Skips the free when nothing was allocated, for example when the string was null.
+            // Skips the free when nothing was allocated, for example when the string was null, or
+            // when it was freed already.
             if (_ip != IntPtr.Zero)
             {
                 Marshal.FreeHGlobal(_ip);
+                _ip = IntPtr.Zero;
             }
         }
 

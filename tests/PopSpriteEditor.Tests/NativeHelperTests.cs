@@ -1,0 +1,19 @@
+using msclr.interop;
+using Xunit;
+
+namespace PopSpriteEditor.Tests
+{
+    public unsafe class NativeHelperTests
+    {
+        [Fact]
+        public void DisposingAMarshalContextTwiceFreesItsStringOnce()
+        {
+            char* text;
+            marshal_context context = new marshal_context();
+            context._clean_up_list.AddLast(new HGlobalString(&text, "sprite"));
+            Assert.Equal("sprite", new string(text));
+            context.Dispose();
+            context.Dispose();
+        }
+    }
+}
