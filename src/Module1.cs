@@ -1280,8 +1280,8 @@ internal partial class Module1
 
 	internal static unsafe uint GetStringCapacity(std.ed* b)
 	{
-		// Reads offset 16, the same field ResizeString writes as the length.
-		return (uint)(*(int*)((byte*)b + 16));
+		// Reads offset 20, where ResetStringEmpty writes the capacity; the length is at 16.
+		return (uint)(*(int*)((byte*)b + 20));
 	}
 
 	internal static unsafe byte** GetByteVectorCapacityEndRef(std.jx* b)

@@ -15,5 +15,14 @@ namespace PopSpriteEditor.Tests
             context.Dispose();
             context.Dispose();
         }
+
+        [Fact]
+        public void AStringsCapacityIsNotItsLength()
+        {
+            std.ed text;
+            Module1.ResetStringEmpty(&text);
+            Module1.ResizeString(&text, 3);
+            Assert.Equal(15u, Module1.GetStringCapacity(&text));
+        }
     }
 }
