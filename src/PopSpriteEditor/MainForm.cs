@@ -431,8 +431,8 @@ namespace PopSpriteEditor
 
         private int PaletteIndexAt(Point location)
         {
-            int column = Math.Min(location.X * 16 / ctrlPaletteImg.Width, 15);
-            int row = Math.Min(location.Y * 16 / ctrlPaletteImg.Height, 15);
+            int column = Math.Max(0, Math.Min(location.X * 16 / ctrlPaletteImg.Width, 15));
+            int row = Math.Max(0, Math.Min(location.Y * 16 / ctrlPaletteImg.Height, 15));
             return row * 16 + column;
         }
 

@@ -90,6 +90,9 @@ namespace PopSpriteEditor.Tests
                 PictureBox palette = Ui.Get<PictureBox>(form, "ctrlPaletteImg");
                 Ui.Mouse(form, "ctrlPaletteImg_MouseMove", MouseButtons.None, palette.Width - 1, palette.Height - 1);
                 Assert.Equal("Index: 255\nR: 255, G: 0, B: 127", Ui.Get<ToolTip>(form, "paletteToolTip").GetToolTip(palette));
+                // A drag out past the top left corner shows the first colour.
+                Ui.Mouse(form, "ctrlPaletteImg_MouseMove", MouseButtons.Left, -palette.Width, -palette.Height);
+                Assert.Equal("Index: 0\nR: 0, G: 255, B: 0", Ui.Get<ToolTip>(form, "paletteToolTip").GetToolTip(palette));
 
                 Bitmap drawn = new Bitmap(palette.Width, palette.Height);
                 using (Graphics graphics = Graphics.FromImage(drawn))
