@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows.Forms;
 using PopSpriteEditor;
-using BmpImage = BMP;
 
 #pragma warning disable CS1591
 
@@ -229,17 +228,17 @@ internal partial class Module1
 		*(uint*)((byte*)b + 36) = ((colorsImportant & 0xFF0000) | (colorsImportant >> 16)) >> 8 | ((colorsImportant & 0xFF00) | (colorsImportant << 16)) << 8;
 	}
 
-	internal static unsafe int GetBitDepth(BmpImage* b)
+	internal static unsafe int GetBitDepth(BMP* b)
 	{
 		return *(int*)b;
 	}
 
-	internal static unsafe int GetHeight(BmpImage* b)
+	internal static unsafe int GetHeight(BMP* b)
 	{
 		return *(int*)((byte*)b + 8);
 	}
 
-	internal static unsafe int GetWidth(BmpImage* b)
+	internal static unsafe int GetWidth(BMP* b)
 	{
 		return *(int*)((byte*)b + 4);
 	}
@@ -248,7 +247,7 @@ internal partial class Module1
 	/// Returns 2^depth, so 8 bits gives 256 and a depth of 0 or less gives 1. At depth 32 the
 	/// doubling loop wraps the int to 0, so the result is replaced with 2^24 = 16777216.
 	/// </summary>
-	internal static unsafe int GetColorCount(BmpImage* b)
+	internal static unsafe int GetColorCount(BMP* b)
 	{
 		int count = 1;
 		int bitDepth = *(int*)b;
@@ -303,13 +302,13 @@ internal partial class Module1
 	/// 39.37007874015748 is inches per metre, so DPI becomes pixels per metre, truncated: 72 DPI is
 	/// stored as 2834.
 	/// </summary>
-	internal static unsafe void SetDpi(BmpImage* b, int HorizontalDPI, int VerticalDPI)
+	internal static unsafe void SetDpi(BMP* b, int HorizontalDPI, int VerticalDPI)
 	{
 		*(int*)((byte*)b + 20) = (int)((double)HorizontalDPI * 39.37007874015748);
 		*(int*)((byte*)b + 24) = (int)((double)VerticalDPI * 39.37007874015748);
 	}
 
-	internal static unsafe int GetVerticalDpi(BmpImage* b)
+	internal static unsafe int GetVerticalDpi(BMP* b)
 	{
 		// A zero resolution is replaced with 3780 and written back, so this getter changes the
 		// image. 3780 / 39.37 = 96.01, which truncates to 96.
@@ -320,7 +319,7 @@ internal partial class Module1
 		return (int)((double)(*(int*)((byte*)b + 24)) / 39.37007874015748);
 	}
 
-	internal static unsafe int GetHorizontalDpi(BmpImage* b)
+	internal static unsafe int GetHorizontalDpi(BMP* b)
 	{
 		// Same write-back default as GetVerticalDpi, here for the horizontal field at offset 20.
 		if (*(int*)((byte*)b + 20) == 0)
@@ -335,7 +334,7 @@ internal partial class Module1
 	/// the rectangle is clamped to the source, and only then is it shrunk so the copy fits the
 	/// target's right and bottom edges.
 	/// </summary>
-	internal static unsafe void RangedPixelToPixelCopyTransparent(BmpImage* From, int FromL, int FromR, int FromB, int FromT, BmpImage* To, int ToX, int ToY, RGBApixel* Transparent)
+	internal static unsafe void RangedPixelToPixelCopyTransparent(BMP* From, int FromL, int FromR, int FromB, int FromT, BMP* To, int ToX, int ToY, RGBApixel* Transparent)
 	{
 		if (FromB < FromT)
 		{
