@@ -12,12 +12,12 @@ unsafe struct BMP
     [SpecialName]
     public static void CopyBitmap(BMP* destination, BMP* source)
     {
-        Module1.alf(destination, source);
+        Module1.DeepCopyBitmap(destination, source);
     }
 
     [SpecialName]
     public static void DestroyBitmap(BMP* target)
     {
-        Module1.alg(target);
+        Module1.ReleaseBitmap(target);
     }
 }

@@ -669,12 +669,12 @@ internal partial class Module1
 
 	internal static unsafe void RegisterFirstExitHandler()
 	{
-		_atexit_m((delegate*<void>)(&aoq));
+		_atexit_m(&ResetPrimaryProgress);
 	}
 
 	internal static unsafe void RegisterSecondExitHandler()
 	{
-		_atexit_m((delegate*<void>)(&aos));
+		_atexit_m(&ResetSecondaryProgress);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -757,10 +757,10 @@ internal partial class Module1
 		}
 		if ((byte)num2 != 0)
 		{
-			return apb(b, e);
+			return EmplaceEditBufferWithSpareRoom(b, e);
 		}
 		int pos = (int)num;
-		return asz(b, pos, e);
+		return EmplaceEditBufferReallocating(b, pos, e);
 	}
 
 	internal static unsafe void PushBackEditBufferCopy(std.jd* b, EditBuffer* _Val)
@@ -783,15 +783,15 @@ internal partial class Module1
 		}
 		if ((byte)num2 != 0)
 		{
-			return apd(b, e);
+			return EmplaceEditBufferCopyWithSpareRoom(b, e);
 		}
 		int pos = (int)num;
-		return atc(b, pos, e);
+		return EmplaceEditBufferCopyReallocating(b, pos, e);
 	}
 
 	internal static unsafe void DestroyEditBuffers(std.jd* b)
 	{
-		aqy(b);
+		FreeEditBufferStorage(b);
 	}
 
 	internal static unsafe std.jd* InitEditBuffers(std.jd* b)
@@ -936,7 +936,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyBytes(std.ji* b)
 	{
-		arb(b);
+		FreeByteStorage(b);
 	}
 
 	internal static unsafe std.ji* InitBytes(std.ji* b)
@@ -995,12 +995,12 @@ internal partial class Module1
 
 	internal static unsafe void FreeCharBuffer(msclr.interop.details.jn* b)
 	{
-		cjg(*(int*)b);
+		FreeMemory(*(int*)b);
 	}
 
 	internal static unsafe msclr.interop.details.jn* AllocateCharBuffer(msclr.interop.details.jn* b, uint _size)
 	{
-		*(int*)b = (int)cje(_size);
+		*(int*)b = (int)AllocateMemory(_size);
 		return b;
 	}
 
@@ -1015,7 +1015,7 @@ internal partial class Module1
 		}
 		else
 		{
-			aql(b, _Newsize - num, _Ch);
+			AppendChars(b, _Newsize - num, _Ch);
 		}
 	}
 
@@ -1070,7 +1070,7 @@ internal partial class Module1
 			while (*ptr != 0);
 		}
 		int num = (int)(ptr - _Ptr);
-		return aql(b, _Ptr, (uint)num);
+		return AppendChars(b, _Ptr, (uint)num);
 	}
 
 	internal static unsafe std.ed* AppendString(std.ed* b, std.ed* _Right)
@@ -1090,7 +1090,7 @@ internal partial class Module1
 		{
 			ptr = *(sbyte**)_Right;
 		}
-		return aql(b, ptr, num);
+		return AppendChars(b, ptr, num);
 	}
 
 	internal static unsafe byte** GetByteVectorEndRef(std.jx* b)

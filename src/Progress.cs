@@ -14,13 +14,13 @@ internal partial class Module1
     /// The two at-exit handlers that RegisterFirstExitHandler and RegisterSecondExitHandler
     /// register: each resets its own progress globals.
     /// </summary>
-    internal static void aoq()
+    internal static void ResetPrimaryProgress()
     {
         PrimaryProgress = default(Progress);
         PrimaryCount = 0;
     }
 
-    internal static void aos()
+    internal static void ResetSecondaryProgress()
     {
         SecondaryProgress = default(Progress);
         SecondaryCount = 0;

@@ -45,7 +45,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Deep copy: the destination gets its own pixel columns and colour table.</summary>
-	internal static unsafe void alf(BMP* destination, BMP* source)
+	internal static unsafe void DeepCopyBitmap(BMP* destination, BMP* source)
 	{
 		int* to = (int*)destination;
 		int* from = (int*)source;
@@ -75,20 +75,20 @@ internal partial class Module1
 	}
 
 	/// <summary>Frees the pixel columns and colour table and leaves an empty bitmap.</summary>
-	internal static unsafe void alg(BMP* target)
+	internal static unsafe void ReleaseBitmap(BMP* target)
 	{
 		int* fields = (int*)target;
 		if (fields[3] != 0)
 		{
 			for (int x = 0; x < fields[1]; x++)
 			{
-				cjg(((int*)fields[3])[x]);
+				FreeMemory(((int*)fields[3])[x]);
 			}
-			cjg(fields[3]);
+			FreeMemory(fields[3]);
 		}
 		if (fields[4] != 0)
 		{
-			cjg(fields[4]);
+			FreeMemory(fields[4]);
 		}
 		for (int i = 0; i < 11; i++)
 		{

@@ -27,18 +27,18 @@ struct jh
 
 internal partial class Module1
 {
-	internal static unsafe void* cje(uint _Size)
+	internal static unsafe void* AllocateMemory(uint _Size)
 	{
 		return @new(_Size);
 	}
 
-	internal static unsafe void cjg(void* _Ptr)
+	internal static unsafe void FreeMemory(void* _Ptr)
 	{
 		Marshal.FreeHGlobal((System.IntPtr)_Ptr);
 	}
 
-	internal static unsafe void cjg(int _Ptr)
+	internal static unsafe void FreeMemory(int _Ptr)
 	{
-		cjg((void*)_Ptr);
+		FreeMemory((void*)_Ptr);
 	}
 }

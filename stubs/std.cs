@@ -57,13 +57,13 @@ namespace std
 /// </summary>
 internal partial class Module1
 {
-	internal static unsafe std.ed* aql(std.ed* b, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.ed* AppendChars(std.ed* b, sbyte* _Ptr, uint _Count)
 	{
 		memmove(GrowString(b, _Count), _Ptr, _Count);
 		return b;
 	}
 
-	internal static unsafe std.ed* aql(std.ed* b, uint _Count, sbyte _Ch)
+	internal static unsafe std.ed* AppendChars(std.ed* b, uint _Count, sbyte _Ch)
 	{
 		sbyte* end = GrowString(b, _Count);
 		for (uint i = 0; i < _Count; i++)
@@ -88,7 +88,7 @@ internal partial class Module1
 			memmove(buffer, GetStringData(b), size);
 			if (capacity >= 16u)
 			{
-				cjg(*(void**)b);
+				FreeMemory(*(void**)b);
 			}
 			*(sbyte**)b = buffer;
 			*(uint*)((byte*)b + 20) = newCapacity;
@@ -99,7 +99,7 @@ internal partial class Module1
 		return data + size;
 	}
 
-	internal static unsafe EditBuffer* apb(std.jd* b, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceEditBufferWithSpareRoom(std.jd* b, EditBuffer* e)
 	{
 		EditBuffer* end = (EditBuffer*)*(int*)((byte*)b + 4);
 		*end = *e;
@@ -107,16 +107,16 @@ internal partial class Module1
 		return end;
 	}
 
-	internal static unsafe EditBuffer* apd(std.jd* b, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceEditBufferCopyWithSpareRoom(std.jd* b, EditBuffer* e)
 	{
-		return apb(b, e);
+		return EmplaceEditBufferWithSpareRoom(b, e);
 	}
 
 	/// <summary>
 	/// Inserts e at _Where into a new buffer of twice the capacity (at least one element) and frees
 	/// the old one.
 	/// </summary>
-	internal static unsafe EditBuffer* asz(std.jd* b, int _Where, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceEditBufferReallocating(std.jd* b, int _Where, EditBuffer* e)
 	{
 		byte* begin = (byte*)*(int*)b;
 		byte* end = (byte*)*(int*)((byte*)b + 4);
@@ -129,7 +129,7 @@ internal partial class Module1
 		memmove(buffer + before + 12, (byte*)_Where, (uint)(end - (byte*)_Where));
 		if (begin != null)
 		{
-			cjg(begin);
+			FreeMemory(begin);
 		}
 		*(int*)b = (int)buffer;
 		*(int*)((byte*)b + 4) = (int)(buffer + (count + 1) * 12u);
@@ -137,17 +137,17 @@ internal partial class Module1
 		return (EditBuffer*)(buffer + before);
 	}
 
-	internal static unsafe EditBuffer* atc(std.jd* b, int _Where, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceEditBufferCopyReallocating(std.jd* b, int _Where, EditBuffer* e)
 	{
-		return asz(b, _Where, e);
+		return EmplaceEditBufferReallocating(b, _Where, e);
 	}
 
-	internal static unsafe void aqy(std.jd* b)
+	internal static unsafe void FreeEditBufferStorage(std.jd* b)
 	{
 		ReleaseVector((int*)b);
 	}
 
-	internal static unsafe void arb(std.ji* b)
+	internal static unsafe void FreeByteStorage(std.ji* b)
 	{
 		ReleaseVector((int*)b);
 	}
@@ -156,7 +156,7 @@ internal partial class Module1
 	{
 		if (b[0] != 0)
 		{
-			cjg(b[0]);
+			FreeMemory(b[0]);
 		}
 		b[0] = b[1] = b[2] = 0;
 	}
@@ -165,7 +165,7 @@ internal partial class Module1
 	/// Copies a path (a wide string: 8 characters inline, else a heap pointer at 0; size at +16,
 	/// capacity at +20), giving the copy its own heap characters.
 	/// </summary>
-	internal static unsafe void bzq(std.filesystem.PathBuffer* destination, std.filesystem.PathBuffer* source)
+	internal static unsafe void CopyPath(std.filesystem.PathBuffer* destination, std.filesystem.PathBuffer* source)
 	{
 		*destination = *source;
 		uint capacity = *(uint*)((byte*)source + 20);

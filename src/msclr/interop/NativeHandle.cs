@@ -10,7 +10,7 @@ namespace msclr.interop
 
         private void Free()
         {
-            Module1.cjg((void*)_ptr);
+            Module1.FreeMemory(_ptr);
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -18,7 +18,7 @@ namespace msclr.interop
         {
             if (disposing)
             {
-                Module1.cjg((void*)_ptr);
+                Module1.FreeMemory(_ptr);
             }
 
             else

@@ -14,7 +14,7 @@ namespace std.filesystem
         [SpecialName]
         public static void CopyPathBuffer(PathBuffer* destination, PathBuffer* source)
         {
-            Module1.bzq(destination, source);
+            Module1.CopyPath(destination, source);
         }
     }
 }
