@@ -130,7 +130,7 @@ namespace PopSpriteEditor
 
         private void fullColorPaletteToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
         {
-            Program.ace = fullColorPaletteToolStripMenuItem.Checked ? true : false;
+            Program.FullColorPalette = fullColorPaletteToolStripMenuItem.Checked;
         }
 
         /// <summary>
@@ -501,8 +501,8 @@ namespace PopSpriteEditor
         /// </summary>
         internal Bitmap ToBitmap(int[][] rows, int width)
         {
-            Bitmap bitmap = new Bitmap(width, rows.Length, Program.ace ? PixelFormat.Format24bppRgb : PixelFormat.Format8bppIndexed);
-            if (Program.ace)
+            Bitmap bitmap = new Bitmap(width, rows.Length, Program.FullColorPalette ? PixelFormat.Format24bppRgb : PixelFormat.Format8bppIndexed);
+            if (Program.FullColorPalette)
             {
                 for (int y = 0; y < rows.Length; y++)
                 {

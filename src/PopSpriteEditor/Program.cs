@@ -9,7 +9,7 @@ namespace PopSpriteEditor
         /// Set by Options > Full color palette: sprite exports are then 24-bit bitmaps instead of
         /// 8-bit ones that carry the palette.
         /// </summary>
-        public static bool ace;
+        public static bool FullColorPalette;
 
         [STAThread]
         static void Main()
