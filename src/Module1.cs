@@ -399,30 +399,30 @@ internal partial class Module1
 		return true;
 	}
 
-	internal static unsafe void ReleaseStringAlloc(std.fh* b)
+	internal static unsafe void ReleaseStringAlloc(std._String_alloc* b)
 	{
 	}
 
-	internal static unsafe void ReleaseStringBase(std.fi* b)
+	internal static unsafe void ReleaseStringBase(std._String_base* b)
 	{
 	}
 
-	internal static unsafe void ReleaseStringVal(std.fj* b)
+	internal static unsafe void ReleaseStringVal(std._String_val* b)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsSentryOk(std.fd.sentry* b)
+	internal static unsafe bool IsSentryOk(std.basic_ostream.sentry* b)
 	{
 		return *((byte*)b + 4) != 0;
 	}
 
-	internal static unsafe void ReleaseStringBuffer(std.fj._Bxty* b)
+	internal static unsafe void ReleaseStringBuffer(std._String_val._Bxty* b)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsLargeString(std.fj* b)
+	internal static unsafe bool IsLargeString(std._String_val* b)
 	{
 		int result;
 		// A capacity field (offset 20) of 16 or more means the first word points to heap
@@ -438,7 +438,7 @@ internal partial class Module1
 		return (byte)result != 0;
 	}
 
-	internal static unsafe sbyte* GetStringValPointer(std.fj* b)
+	internal static unsafe sbyte* GetStringValPointer(std._String_val* b)
 	{
 		sbyte* result = (sbyte*)b;
 		int num;
@@ -457,36 +457,36 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.fm* InitAllocator(std.fm* b, std.fm* _Al)
+	internal static unsafe std.allocator<sbyte>* InitAllocator(std.allocator<sbyte>* b, std.allocator<sbyte>* _Al)
 	{
 		return b;
 	}
 
-	internal static unsafe std.fj* GetStringValFromAlloc(std.fh* b)
+	internal static unsafe std._String_val* GetStringValFromAlloc(std._String_alloc* b)
 	{
-		return (std.fj*)b;
+		return (std._String_val*)b;
 	}
 
-	internal static unsafe std.fj* GetStringValFromAllocConst(std.fh* b)
+	internal static unsafe std._String_val* GetStringValFromAllocConst(std._String_alloc* b)
 	{
-		return (std.fj*)b;
+		return (std._String_val*)b;
 	}
 
-	internal static unsafe std.fm* GetAllocatorFromAlloc(std.fh* b)
+	internal static unsafe std.allocator<sbyte>* GetAllocatorFromAlloc(std._String_alloc* b)
 	{
-		return (std.fm*)b;
+		return (std.allocator<sbyte>*)b;
 	}
 
-	internal static unsafe std.fm* GetAllocatorFromAllocConst(std.fh* b)
+	internal static unsafe std.allocator<sbyte>* GetAllocatorFromAllocConst(std._String_alloc* b)
 	{
-		return (std.fm*)b;
+		return (std.allocator<sbyte>*)b;
 	}
 
-	internal static unsafe void FreeStringProxy(std.fh* b)
+	internal static unsafe void FreeStringProxy(std._String_alloc* b)
 	{
 	}
 
-	internal static unsafe uint GetStringMaxSize(std.ed* b)
+	internal static unsafe uint GetStringMaxSize(std.basic_string* b)
 	{
 		return 2147483647u;
 	}
@@ -498,7 +498,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe sbyte* AllocateChars(std.fm* b, uint _Count)
+	internal static unsafe sbyte* AllocateChars(std.allocator<sbyte>* b, uint _Count)
 	{
 		void* result;
 		// Requests of 4096 bytes or more go through the 32-byte-aligned path. A zero count returns
@@ -518,27 +518,27 @@ internal partial class Module1
 		return (sbyte*)result;
 	}
 
-	internal static unsafe std.fj* GetStringValFromBase(std.fi* b)
+	internal static unsafe std._String_val* GetStringValFromBase(std._String_base* b)
 	{
-		return (std.fj*)b;
+		return (std._String_val*)b;
 	}
 
-	internal static unsafe std.fj* GetStringValFromBaseConst(std.fi* b)
+	internal static unsafe std._String_val* GetStringValFromBaseConst(std._String_base* b)
 	{
-		return (std.fj*)b;
+		return (std._String_val*)b;
 	}
 
-	internal static unsafe std.fm* GetAllocatorFromBase(std.fi* b)
+	internal static unsafe std.allocator<sbyte>* GetAllocatorFromBase(std._String_base* b)
 	{
-		return (std.fm*)b;
+		return (std.allocator<sbyte>*)b;
 	}
 
-	internal static unsafe std.fm* GetAllocatorFromBaseConst(std.fi* b)
+	internal static unsafe std.allocator<sbyte>* GetAllocatorFromBaseConst(std._String_base* b)
 	{
-		return (std.fm*)b;
+		return (std.allocator<sbyte>*)b;
 	}
 
-	internal static unsafe uint GetAllocatorMaxSize(std.fm* A_0)
+	internal static unsafe uint GetAllocatorMaxSize(std.allocator<sbyte>* A_0)
 	{
 		return 4294967295u;
 	}
@@ -560,11 +560,11 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal static unsafe void DestroyCharPointer(std.fm* __unnamed000, sbyte** _Ptr)
+	internal static unsafe void DestroyCharPointer(std.allocator<sbyte>* __unnamed000, sbyte** _Ptr)
 	{
 	}
 
-	internal static unsafe void ConstructCharPointer(std.fm* __unnamed000, sbyte** _Ptr, sbyte** b)
+	internal static unsafe void ConstructCharPointer(std.allocator<sbyte>* __unnamed000, sbyte** _Ptr, sbyte** b)
 	{
 		(*_Ptr) = *b;
 	}
@@ -588,12 +588,12 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.fj._Bxty* IdentityStringBuffer(std.fj._Bxty* b)
+	internal static unsafe std._String_val._Bxty* IdentityStringBuffer(std._String_val._Bxty* b)
 	{
 		return b;
 	}
 
-	internal static unsafe std.fm* ForwardAllocator(std.fm* _Arg)
+	internal static unsafe std.allocator<sbyte>* ForwardAllocator(std.allocator<sbyte>* _Arg)
 	{
 		return _Arg;
 	}
@@ -703,26 +703,26 @@ internal partial class Module1
 		ctrlHexView.MaxLength = ctrlHexView.TextLength;
 	}
 
-	internal static unsafe EditBuffer* GetBackEditBuffer(std.jd* b)
+	internal static unsafe EditBuffer* GetBackEditBuffer(std.vector<EditBuffer>* b)
 	{
 		// Returns the last element. The vector must not be empty.
 		return (EditBuffer*)(*(byte**)((byte*)b + 4) - 12);
 	}
 
-	internal static unsafe uint GetEditBufferCount(std.jd* b)
+	internal static unsafe uint GetEditBufferCount(std.vector<EditBuffer>* b)
 	{
 		// EditBuffer elements are 12 bytes. The vector keeps begin at offset 0, end at 4 and
 		// capacity end at 8.
 		return (uint)((*(int*)((byte*)b + 4) - *(int*)b) / 12);
 	}
 
-	internal static unsafe std.je* GetEditBufferBegin(std.jd* b, std.je* e)
+	internal static unsafe std._Vector_iterator<EditBuffer>* GetEditBufferBegin(std.vector<EditBuffer>* b, std._Vector_iterator<EditBuffer>* e)
 	{
 		*(int*)e = *(int*)b;
 		return e;
 	}
 
-	internal static unsafe void ClearEditBuffers(std.jd* b)
+	internal static unsafe void ClearEditBuffers(std.vector<EditBuffer>* b)
 	{
 		*(int*)((byte*)b + 4) = *(int*)b;
 	}
@@ -731,17 +731,17 @@ internal partial class Module1
 	/// Moves the end back one element without destroying it. Calling it on an empty vector corrupts
 	/// the end pointer.
 	/// </summary>
-	internal static unsafe void PopBackEditBuffer(std.jd* b)
+	internal static unsafe void PopBackEditBuffer(std.vector<EditBuffer>* b)
 	{
 		*(int*)((byte*)b + 4) += -12;
 	}
 
-	internal static unsafe void PushBackEditBuffer(std.jd* b, EditBuffer* _Val)
+	internal static unsafe void PushBackEditBuffer(std.vector<EditBuffer>* b, EditBuffer* _Val)
 	{
 		EmplaceBackEditBuffer(b, _Val);
 	}
 
-	internal static unsafe EditBuffer* EmplaceBackEditBuffer(std.jd* b, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceBackEditBuffer(std.vector<EditBuffer>* b, EditBuffer* e)
 	{
 		uint num = (uint)(*(int*)((byte*)b + 4));
 		int num2;
@@ -763,12 +763,12 @@ internal partial class Module1
 		return EmplaceEditBufferReallocating(b, pos, e);
 	}
 
-	internal static unsafe void PushBackEditBufferCopy(std.jd* b, EditBuffer* _Val)
+	internal static unsafe void PushBackEditBufferCopy(std.vector<EditBuffer>* b, EditBuffer* _Val)
 	{
 		EmplaceBackEditBufferCopy(b, _Val);
 	}
 
-	internal static unsafe EditBuffer* EmplaceBackEditBufferCopy(std.jd* b, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceBackEditBufferCopy(std.vector<EditBuffer>* b, EditBuffer* e)
 	{
 		uint num = (uint)(*(int*)((byte*)b + 4));
 		int num2;
@@ -789,12 +789,12 @@ internal partial class Module1
 		return EmplaceEditBufferCopyReallocating(b, pos, e);
 	}
 
-	internal static unsafe void DestroyEditBuffers(std.jd* b)
+	internal static unsafe void DestroyEditBuffers(std.vector<EditBuffer>* b)
 	{
 		FreeEditBufferStorage(b);
 	}
 
-	internal static unsafe std.jd* InitEditBuffers(std.jd* b)
+	internal static unsafe std.vector<EditBuffer>* InitEditBuffers(std.vector<EditBuffer>* b)
 	{
 		*(int*)b = 0;
 		*(int*)((byte*)b + 4) = 0;
@@ -803,7 +803,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Bitmap GetBitmapHandleTarget(jf* b)
+	internal static unsafe Bitmap GetBitmapHandleTarget(gcroot<Bitmap>* b)
 	{
 		// The handle is stored as a 32-bit int in the first field.
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
@@ -811,7 +811,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Bitmap GetBitmapHandleTargetConst(jf* b)
+	internal static unsafe Bitmap GetBitmapHandleTargetConst(gcroot<Bitmap>* b)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		return (Bitmap)gCHandle.Target;
@@ -819,7 +819,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe jf* SetBitmapHandleTarget(jf* b, Bitmap t)
+	internal static unsafe gcroot<Bitmap>* SetBitmapHandleTarget(gcroot<Bitmap>* b, Bitmap t)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		// Retargets the existing handle; no new handle is allocated.
@@ -829,7 +829,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeBitmapHandle(jf* b)
+	internal static unsafe void FreeBitmapHandle(gcroot<Bitmap>* b)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		// The slot is zeroed after Free so the released handle value is not kept.
@@ -838,7 +838,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe jf* CopyBitmapHandle(jf* b, jf* r)
+	internal static unsafe gcroot<Bitmap>* CopyBitmapHandle(gcroot<Bitmap>* b, gcroot<Bitmap>* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		// Allocates a second handle to the same target, so the copy and the source must each be
@@ -848,7 +848,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe jf* InitBitmapHandle(jf* b, Bitmap t)
+	internal static unsafe gcroot<Bitmap>* InitBitmapHandle(gcroot<Bitmap>* b, Bitmap t)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
 		*(int*)b = (int)intPtr.ToPointer();
@@ -856,7 +856,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ToolTip GetToolTipHandleTarget(jg* b)
+	internal static unsafe ToolTip GetToolTipHandleTarget(gcroot<ToolTip>* b)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		return (ToolTip)gCHandle.Target;
@@ -864,7 +864,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe jg* SetToolTipHandleTarget(jg* b, ToolTip t)
+	internal static unsafe gcroot<ToolTip>* SetToolTipHandleTarget(gcroot<ToolTip>* b, ToolTip t)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		gCHandle.Target = t;
@@ -873,14 +873,14 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeToolTipHandle(jg* b)
+	internal static unsafe void FreeToolTipHandle(gcroot<ToolTip>* b)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		gCHandle.Free();
 		*(int*)b = 0;
 	}
 
-	internal static unsafe jg* InitToolTipHandle(jg* b, ToolTip t)
+	internal static unsafe gcroot<ToolTip>* InitToolTipHandle(gcroot<ToolTip>* b, ToolTip t)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
 		*(int*)b = (int)intPtr.ToPointer();
@@ -888,7 +888,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe string GetStringHandleTarget(jh* b)
+	internal static unsafe string GetStringHandleTarget(gcroot<string>* b)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		return (string)gCHandle.Target;
@@ -896,7 +896,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe jh* SetStringHandleTarget(jh* b, string t)
+	internal static unsafe gcroot<string>* SetStringHandleTarget(gcroot<string>* b, string t)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		gCHandle.Target = t;
@@ -905,41 +905,41 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeStringHandle(jh* b)
+	internal static unsafe void FreeStringHandle(gcroot<string>* b)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)b);
 		gCHandle.Free();
 		*(int*)b = 0;
 	}
 
-	internal static unsafe jh* InitStringHandle(jh* b, string t)
+	internal static unsafe gcroot<string>* InitStringHandle(gcroot<string>* b, string t)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
 		*(int*)b = (int)intPtr.ToPointer();
 		return b;
 	}
 
-	internal static unsafe uint GetByteCount(std.ji* b)
+	internal static unsafe uint GetByteCount(std.vector<byte>* b)
 	{
 		return (uint)(*(int*)((byte*)b + 4) - *(int*)b);
 	}
 
-	internal static unsafe byte* GetByteEnd(std.ji* b)
+	internal static unsafe byte* GetByteEnd(std.vector<byte>* b)
 	{
 		return *(byte**)((byte*)b + 4);
 	}
 
-	internal static unsafe byte* GetByteBegin(std.ji* b)
+	internal static unsafe byte* GetByteBegin(std.vector<byte>* b)
 	{
 		return *(byte**)b;
 	}
 
-	internal static unsafe void DestroyBytes(std.ji* b)
+	internal static unsafe void DestroyBytes(std.vector<byte>* b)
 	{
 		FreeByteStorage(b);
 	}
 
-	internal static unsafe std.ji* InitBytes(std.ji* b)
+	internal static unsafe std.vector<byte>* InitBytes(std.vector<byte>* b)
 	{
 		*(int*)b = 0;
 		*(int*)((byte*)b + 4) = 0;
@@ -947,40 +947,40 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe CSprite.DATA* GetSpriteData(std.jj* b, uint _Pos)
+	internal static unsafe CSprite.DATA* GetSpriteData(std.vector<CSprite.DATA>* b, uint _Pos)
 	{
 		// Sprite DATA elements are 36 bytes apart.
 		return (CSprite.DATA*)(*(byte**)b + _Pos * 36u);
 	}
 
-	internal static unsafe uint GetRawCount(std.jk* b)
+	internal static unsafe uint GetRawCount(std.vector<CSprite.RAW>* b)
 	{
 		// RAW elements are 2 bytes, hence the shift by one.
 		return (uint)((*(int*)((byte*)b + 4) - *(int*)b) >> 1);
 	}
 
-	internal static unsafe CSprite.RAW* GetRawEnd(std.jk* b)
+	internal static unsafe CSprite.RAW* GetRawEnd(std.vector<CSprite.RAW>* b)
 	{
 		return *(CSprite.RAW**)((byte*)b + 4);
 	}
 
-	internal static unsafe CSprite.RAW* GetRawBegin(std.jk* b)
+	internal static unsafe CSprite.RAW* GetRawBegin(std.vector<CSprite.RAW>* b)
 	{
 		return *(CSprite.RAW**)b;
 	}
 
-	internal static unsafe std.jm* GetRowVector(std.jl* b, uint _Pos)
+	internal static unsafe std.vector<int>* GetRowVector(std.vector<std.vector<int>>* b, uint _Pos)
 	{
 		// Each row is a 12-byte vector of three pointers; its int elements are 4 bytes apart.
-		return (std.jm*)(*(byte**)b + _Pos * 12u);
+		return (std.vector<int>*)(*(byte**)b + _Pos * 12u);
 	}
 
-	internal static unsafe int* GetRowElement(std.jm* b, uint _Pos)
+	internal static unsafe int* GetRowElement(std.vector<int>* b, uint _Pos)
 	{
 		return (int*)(*(byte**)b + _Pos * 4u);
 	}
 
-	internal static unsafe sbyte* ReleaseCharBuffer(msclr.interop.details.jn* b)
+	internal static unsafe sbyte* ReleaseCharBuffer(msclr.interop.details.char_buffer<sbyte>* b)
 	{
 		// Hands the buffer to the caller and clears the holder, which then no longer refers to it.
 		sbyte* result = *(sbyte**)b;
@@ -988,23 +988,23 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe sbyte* GetCharBuffer(msclr.interop.details.jn* b)
+	internal static unsafe sbyte* GetCharBuffer(msclr.interop.details.char_buffer<sbyte>* b)
 	{
 		return *(sbyte**)b;
 	}
 
-	internal static unsafe void FreeCharBuffer(msclr.interop.details.jn* b)
+	internal static unsafe void FreeCharBuffer(msclr.interop.details.char_buffer<sbyte>* b)
 	{
 		FreeMemory(*(int*)b);
 	}
 
-	internal static unsafe msclr.interop.details.jn* AllocateCharBuffer(msclr.interop.details.jn* b, uint _size)
+	internal static unsafe msclr.interop.details.char_buffer<sbyte>* AllocateCharBuffer(msclr.interop.details.char_buffer<sbyte>* b, uint _size)
 	{
 		*(int*)b = (int)AllocateMemory(_size);
 		return b;
 	}
 
-	internal static unsafe void ResizeStringFill(std.ed* b, uint _Newsize, sbyte _Ch)
+	internal static unsafe void ResizeStringFill(std.basic_string* b, uint _Newsize, sbyte _Ch)
 	{
 		uint num = (uint)(*(int*)((byte*)b + 16));
 		// Shrinking or keeping the length just moves the terminator. Growing appends (_Newsize -
@@ -1019,7 +1019,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe sbyte* GetStringData(std.ed* b)
+	internal static unsafe sbyte* GetStringData(std.basic_string* b)
 	{
 		sbyte* result = (sbyte*)b;
 		int num;
@@ -1038,7 +1038,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe sbyte* GetStringCharAt(std.ed* b, uint _Off)
+	internal static unsafe sbyte* GetStringCharAt(std.basic_string* b, uint _Off)
 	{
 		sbyte* result = (sbyte*)b;
 		int num;
@@ -1058,7 +1058,7 @@ internal partial class Module1
 		return result + (int)_Off;
 	}
 
-	internal static unsafe std.ed* AppendCString(std.ed* b, sbyte* _Ptr)
+	internal static unsafe std.basic_string* AppendCString(std.basic_string* b, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (*_Ptr != 0)
@@ -1073,7 +1073,7 @@ internal partial class Module1
 		return AppendChars(b, _Ptr, (uint)num);
 	}
 
-	internal static unsafe std.ed* AppendString(std.ed* b, std.ed* _Right)
+	internal static unsafe std.basic_string* AppendString(std.basic_string* b, std.basic_string* _Right)
 	{
 		uint num = (uint)(*(int*)((byte*)_Right + 16));
 		sbyte* ptr = (sbyte*)_Right;
@@ -1093,27 +1093,27 @@ internal partial class Module1
 		return AppendChars(b, ptr, num);
 	}
 
-	internal static unsafe byte** GetByteVectorEndRef(std.jx* b)
+	internal static unsafe byte** GetByteVectorEndRef(std._Vector_alloc<byte>* b)
 	{
 		return (byte**)((byte*)b + 4);
 	}
 
-	internal static unsafe byte** GetByteVectorEndRefConst(std.jx* b)
+	internal static unsafe byte** GetByteVectorEndRefConst(std._Vector_alloc<byte>* b)
 	{
 		return (byte**)((byte*)b + 4);
 	}
 
-	internal static unsafe byte** GetByteVectorBeginRef(std.jx* b)
+	internal static unsafe byte** GetByteVectorBeginRef(std._Vector_alloc<byte>* b)
 	{
 		return (byte**)b;
 	}
 
-	internal static unsafe byte** GetByteVectorBeginRefConst(std.jx* b)
+	internal static unsafe byte** GetByteVectorBeginRefConst(std._Vector_alloc<byte>* b)
 	{
 		return (byte**)b;
 	}
 
-	internal static unsafe std.jx* InitByteVector(std.jx* b)
+	internal static unsafe std._Vector_alloc<byte>* InitByteVector(std._Vector_alloc<byte>* b)
 	{
 		*(int*)b = 0;
 		*(int*)((byte*)b + 4) = 0;
@@ -1121,52 +1121,52 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe int** GetIntVectorBeginRef(std.jy* b)
+	internal static unsafe int** GetIntVectorBeginRef(std._Vector_alloc<int>* b)
 	{
 		return (int**)b;
 	}
 
-	internal static unsafe std.je* InitEditBufferIterator(std.je* b, EditBuffer* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std._Vector_iterator<EditBuffer>* InitEditBufferIterator(std._Vector_iterator<EditBuffer>* b, EditBuffer* _Parg, std._Container_base0* _Pvector)
 	{
 		*(EditBuffer**)b = _Parg;
 		return b;
 	}
 
-	internal static unsafe EditBuffer** GetEditBufferEndRef(std.jz* b)
+	internal static unsafe EditBuffer** GetEditBufferEndRef(std._Vector_alloc<EditBuffer>* b)
 	{
 		return (EditBuffer**)((byte*)b + 4);
 	}
 
-	internal static unsafe EditBuffer** GetEditBufferEndRefConst(std.jz* b)
+	internal static unsafe EditBuffer** GetEditBufferEndRefConst(std._Vector_alloc<EditBuffer>* b)
 	{
 		return (EditBuffer**)((byte*)b + 4);
 	}
 
-	internal static unsafe EditBuffer** GetEditBufferBeginRef(std.jz* b)
+	internal static unsafe EditBuffer** GetEditBufferBeginRef(std._Vector_alloc<EditBuffer>* b)
 	{
 		return (EditBuffer**)b;
 	}
 
-	internal static unsafe EditBuffer** GetEditBufferBeginRefConst(std.jz* b)
+	internal static unsafe EditBuffer** GetEditBufferBeginRefConst(std._Vector_alloc<EditBuffer>* b)
 	{
 		return (EditBuffer**)b;
 	}
 
-	internal static unsafe std.ka* GetEditBufferAllocator(std.jz* b)
+	internal static unsafe std.allocator<EditBuffer>* GetEditBufferAllocator(std._Vector_alloc<EditBuffer>* b)
 	{
-		return (std.ka*)b;
+		return (std.allocator<EditBuffer>*)b;
 	}
 
-	internal static unsafe std.kb* GetEditBufferVectorVal(std.jz* b)
+	internal static unsafe std._Vector_val<EditBuffer>* GetEditBufferVectorVal(std._Vector_alloc<EditBuffer>* b)
 	{
-		return (std.kb*)b;
+		return (std._Vector_val<EditBuffer>*)b;
 	}
 
-	internal static unsafe void ReleaseEditBufferStorage(std.jz* b)
+	internal static unsafe void ReleaseEditBufferStorage(std._Vector_alloc<EditBuffer>* b)
 	{
 	}
 
-	internal static unsafe std.jz* InitEditBufferStorage(std.jz* b)
+	internal static unsafe std._Vector_alloc<EditBuffer>* InitEditBufferStorage(std._Vector_alloc<EditBuffer>* b)
 	{
 		*(int*)b = 0;
 		*(int*)((byte*)b + 4) = 0;
@@ -1174,16 +1174,16 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe void OrphanEditBufferRange(std.jd* b, EditBuffer* A_0, EditBuffer* A_1)
+	internal static unsafe void OrphanEditBufferRange(std.vector<EditBuffer>* b, EditBuffer* A_0, EditBuffer* A_1)
 	{
 	}
 
-	internal static unsafe void DestroyEditBufferRange(std.jd* b, EditBuffer* _First, EditBuffer* _Last)
+	internal static unsafe void DestroyEditBufferRange(std.vector<EditBuffer>* b, EditBuffer* _First, EditBuffer* _Last)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasEditBufferCapacity(std.jd* b)
+	internal static unsafe bool HasEditBufferCapacity(std.vector<EditBuffer>* b)
 	{
 		int result;
 		if (*(int*)((byte*)b + 8) == *(int*)((byte*)b + 4))
@@ -1197,37 +1197,37 @@ internal partial class Module1
 		return (byte)result != 0;
 	}
 
-	internal static unsafe CSprite.DATA** GetSpriteDataBeginRef(std.kc* b)
+	internal static unsafe CSprite.DATA** GetSpriteDataBeginRef(std._Vector_alloc<CSprite.DATA>* b)
 	{
 		return (CSprite.DATA**)b;
 	}
 
-	internal static unsafe std.jm** GetRowVectorBeginRef(std.kd* b)
+	internal static unsafe std.vector<int>** GetRowVectorBeginRef(std._Vector_alloc<std.vector<int>>* b)
 	{
-		return (std.jm**)b;
+		return (std.vector<int>**)b;
 	}
 
-	internal static unsafe CSprite.RAW** GetRawEndRef(std.ke* b)
-	{
-		return (CSprite.RAW**)((byte*)b + 4);
-	}
-
-	internal static unsafe CSprite.RAW** GetRawEndRefConst(std.ke* b)
+	internal static unsafe CSprite.RAW** GetRawEndRef(std._Vector_alloc<CSprite.RAW>* b)
 	{
 		return (CSprite.RAW**)((byte*)b + 4);
 	}
 
-	internal static unsafe CSprite.RAW** GetRawBeginRef(std.ke* b)
+	internal static unsafe CSprite.RAW** GetRawEndRefConst(std._Vector_alloc<CSprite.RAW>* b)
+	{
+		return (CSprite.RAW**)((byte*)b + 4);
+	}
+
+	internal static unsafe CSprite.RAW** GetRawBeginRef(std._Vector_alloc<CSprite.RAW>* b)
 	{
 		return (CSprite.RAW**)b;
 	}
 
-	internal static unsafe CSprite.RAW** GetRawBeginRefConst(std.ke* b)
+	internal static unsafe CSprite.RAW** GetRawBeginRefConst(std._Vector_alloc<CSprite.RAW>* b)
 	{
 		return (CSprite.RAW**)b;
 	}
 
-	internal static unsafe sbyte* GetStringValPointerConst(std.fj* b)
+	internal static unsafe sbyte* GetStringValPointerConst(std._String_val* b)
 	{
 		sbyte* result = (sbyte*)b;
 		int num;
@@ -1250,14 +1250,14 @@ internal partial class Module1
 	/// Size 0 and capacity 15 select inline storage, so the terminator is written to the object
 	/// itself.
 	/// </summary>
-	internal static unsafe void ResetStringEmpty(std.ed* b)
+	internal static unsafe void ResetStringEmpty(std.basic_string* b)
 	{
 		*(int*)((byte*)b + 16) = 0;
 		*(int*)((byte*)b + 20) = 15;
 		*(sbyte*)b = 0;
 	}
 
-	internal static unsafe void ResizeString(std.ed* b, uint _Newsize)
+	internal static unsafe void ResizeString(std.basic_string* b, uint _Newsize)
 	{
 		sbyte* ptr = (sbyte*)b;
 		int num;
@@ -1277,19 +1277,19 @@ internal partial class Module1
 		*(ptr + (int)_Newsize) = 0;
 	}
 
-	internal static unsafe uint GetStringCapacity(std.ed* b)
+	internal static unsafe uint GetStringCapacity(std.basic_string* b)
 	{
 		// Reads offset 20, where ResetStringEmpty writes the capacity; the length is at 16.
 		return (uint)(*(int*)((byte*)b + 20));
 	}
 
-	internal static unsafe byte** GetByteVectorCapacityEndRef(std.jx* b)
+	internal static unsafe byte** GetByteVectorCapacityEndRef(std._Vector_alloc<byte>* b)
 	{
 		return (byte**)((byte*)b + 8);
 	}
 
-	internal static unsafe std.kf* GetByteVectorAllocator(std.jx* b)
+	internal static unsafe std.allocator<byte>* GetByteVectorAllocator(std._Vector_alloc<byte>* b)
 	{
-		return (std.kf*)b;
+		return (std.allocator<byte>*)b;
 	}
 }

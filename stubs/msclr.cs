@@ -5,23 +5,13 @@ using System.Runtime.InteropServices;
 namespace msclr.interop.details
 {
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    struct jn
+    struct char_buffer<T>
     {
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-struct jf
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-struct jg
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-struct jh
+struct gcroot<T>
 {
 }
 

@@ -12,42 +12,31 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)] struct _Iterator_base12 { }
 
     /// <summary>std::string: characters inline below capacity 16, else a pointer at 0; size at +16, capacity at +20.</summary>
-    [StructLayout(LayoutKind.Sequential, Size = 24)] struct ed { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] struct fh { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] struct fi { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] struct basic_string { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] struct _String_alloc { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] struct _String_base { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    struct fj
+    struct _String_val
     {
         [StructLayout(LayoutKind.Sequential, Size = 16)] public struct _Bxty { }
     }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] struct fm { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] struct allocator<T> { }
 
     /// <summary>An output stream; its sentry keeps the "stream is good" byte at +4.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    struct fd
+    struct basic_ostream
     {
         [StructLayout(LayoutKind.Sequential, Size = 8)] public struct sentry { }
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 1)] struct jc { }
 
-    // Vectors: begin at +0, end at +4, capacity end at +8; their iterators hold one pointer.
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct jd { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] struct je { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct jz { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] struct ka { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct kb { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct ji { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct jx { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] struct kf { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct jj { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct kc { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct jk { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct ke { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct jl { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct jm { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct kd { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] struct jy { }
+    // Vectors, their storage and its value: begin at +0, end at +4, capacity end at +8; their
+    // iterators hold one pointer.
+    [StructLayout(LayoutKind.Sequential, Size = 12)] struct vector<T> { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] struct _Vector_alloc<T> { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] struct _Vector_val<T> { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] struct _Vector_iterator<T> { }
 }
 
 /// <summary>
@@ -57,13 +46,13 @@ namespace std
 /// </summary>
 internal partial class Module1
 {
-	internal static unsafe std.ed* AppendChars(std.ed* b, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.basic_string* AppendChars(std.basic_string* b, sbyte* _Ptr, uint _Count)
 	{
 		memmove(GrowString(b, _Count), _Ptr, _Count);
 		return b;
 	}
 
-	internal static unsafe std.ed* AppendChars(std.ed* b, uint _Count, sbyte _Ch)
+	internal static unsafe std.basic_string* AppendChars(std.basic_string* b, uint _Count, sbyte _Ch)
 	{
 		sbyte* end = GrowString(b, _Count);
 		for (uint i = 0; i < _Count; i++)
@@ -77,7 +66,7 @@ internal partial class Module1
 	/// Makes room for _Count more characters (a new heap buffer once the capacity at +20 is passed),
 	/// sets the size at +16 and the terminator, and returns where the new characters go.
 	/// </summary>
-	private static unsafe sbyte* GrowString(std.ed* b, uint _Count)
+	private static unsafe sbyte* GrowString(std.basic_string* b, uint _Count)
 	{
 		uint size = *(uint*)((byte*)b + 16);
 		uint capacity = *(uint*)((byte*)b + 20);
@@ -99,7 +88,7 @@ internal partial class Module1
 		return data + size;
 	}
 
-	internal static unsafe EditBuffer* EmplaceEditBufferWithSpareRoom(std.jd* b, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceEditBufferWithSpareRoom(std.vector<EditBuffer>* b, EditBuffer* e)
 	{
 		EditBuffer* end = (EditBuffer*)*(int*)((byte*)b + 4);
 		*end = *e;
@@ -107,7 +96,7 @@ internal partial class Module1
 		return end;
 	}
 
-	internal static unsafe EditBuffer* EmplaceEditBufferCopyWithSpareRoom(std.jd* b, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceEditBufferCopyWithSpareRoom(std.vector<EditBuffer>* b, EditBuffer* e)
 	{
 		return EmplaceEditBufferWithSpareRoom(b, e);
 	}
@@ -116,7 +105,7 @@ internal partial class Module1
 	/// Inserts e at _Where into a new buffer of twice the capacity (at least one element) and frees
 	/// the old one.
 	/// </summary>
-	internal static unsafe EditBuffer* EmplaceEditBufferReallocating(std.jd* b, int _Where, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceEditBufferReallocating(std.vector<EditBuffer>* b, int _Where, EditBuffer* e)
 	{
 		byte* begin = (byte*)*(int*)b;
 		byte* end = (byte*)*(int*)((byte*)b + 4);
@@ -137,17 +126,17 @@ internal partial class Module1
 		return (EditBuffer*)(buffer + before);
 	}
 
-	internal static unsafe EditBuffer* EmplaceEditBufferCopyReallocating(std.jd* b, int _Where, EditBuffer* e)
+	internal static unsafe EditBuffer* EmplaceEditBufferCopyReallocating(std.vector<EditBuffer>* b, int _Where, EditBuffer* e)
 	{
 		return EmplaceEditBufferReallocating(b, _Where, e);
 	}
 
-	internal static unsafe void FreeEditBufferStorage(std.jd* b)
+	internal static unsafe void FreeEditBufferStorage(std.vector<EditBuffer>* b)
 	{
 		ReleaseVector((int*)b);
 	}
 
-	internal static unsafe void FreeByteStorage(std.ji* b)
+	internal static unsafe void FreeByteStorage(std.vector<byte>* b)
 	{
 		ReleaseVector((int*)b);
 	}

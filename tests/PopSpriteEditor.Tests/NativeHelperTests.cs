@@ -19,7 +19,7 @@ namespace PopSpriteEditor.Tests
         [Fact]
         public void AStringsCapacityIsNotItsLength()
         {
-            std.ed text;
+            std.basic_string text;
             Module1.ResetStringEmpty(&text);
             Module1.ResizeString(&text, 3);
             Assert.Equal(15u, Module1.GetStringCapacity(&text));
