@@ -74,7 +74,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe std._Container_base12* InitContainerHeader(std._Container_base12* b, std._Container_base12* A_0)
+	internal static unsafe std._Container_base12* InitContainerHeader(std._Container_base12* b, std._Container_base12* _Right)
 	{
 		*(int*)b = 0;
 		return b;
@@ -538,7 +538,7 @@ internal partial class Module1
 		return (std.allocator<sbyte>*)b;
 	}
 
-	internal static unsafe uint GetAllocatorMaxSize(std.allocator<sbyte>* A_0)
+	internal static unsafe uint GetAllocatorMaxSize(std.allocator<sbyte>* _Al)
 	{
 		return 4294967295u;
 	}
@@ -560,11 +560,11 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal static unsafe void DestroyCharPointer(std.allocator<sbyte>* __unnamed000, sbyte** _Ptr)
+	internal static unsafe void DestroyCharPointer(std.allocator<sbyte>* _Al, sbyte** _Ptr)
 	{
 	}
 
-	internal static unsafe void ConstructCharPointer(std.allocator<sbyte>* __unnamed000, sbyte** _Ptr, sbyte** b)
+	internal static unsafe void ConstructCharPointer(std.allocator<sbyte>* _Al, sbyte** _Ptr, sbyte** b)
 	{
 		(*_Ptr) = *b;
 	}
@@ -639,7 +639,7 @@ internal partial class Module1
 		return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
 	}
 
-	internal static unsafe void AdoptIterator(std._Iterator_base0* b, void* A_0)
+	internal static unsafe void AdoptIterator(std._Iterator_base0* b, void* _Parent)
 	{
 	}
 
@@ -649,7 +649,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe std.jc* AssignEmpty(std.jc* b, std.jc* A_0)
+	internal static unsafe std.jc* AssignEmpty(std.jc* b, std.jc* _Right)
 	{
 		return b;
 	}
@@ -1174,7 +1174,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe void OrphanEditBufferRange(std.vector<EditBuffer>* b, EditBuffer* A_0, EditBuffer* A_1)
+	internal static unsafe void OrphanEditBufferRange(std.vector<EditBuffer>* b, EditBuffer* _First, EditBuffer* _Last)
 	{
 	}
 
