@@ -21,19 +21,19 @@ internal partial class Module1
 
 	internal static unsafe void DestroyExceptionPtr(std.exception_ptr* b)
 	{
-		__ExceptionPtrDestroy((void*)b);
+		__ExceptionPtrDestroy(b);
 	}
 
 	[SpecialName]
 	internal static unsafe std.exception_ptr* AssignExceptionPtr(std.exception_ptr* b, std.exception_ptr* _Rhs)
 	{
-		__ExceptionPtrCopy((void*)b, (void*)_Rhs);
+		__ExceptionPtrCopy(b, _Rhs);
 		return b;
 	}
 
 	internal static int GetIntMax()
 	{
-		return 2147483647;
+		return int.MaxValue;
 	}
 
 	/// <summary>
@@ -50,7 +50,7 @@ internal partial class Module1
 			}
 			while (*ptr != 0);
 		}
-		return (uint)(int)(ptr - _First);
+		return (uint)(ptr - _First);
 	}
 
 	internal static unsafe void CopyChar(sbyte* _Left, sbyte* _Right)
@@ -488,7 +488,7 @@ internal partial class Module1
 
 	internal static unsafe uint GetStringMaxSize(std.basic_string* b)
 	{
-		return 2147483647u;
+		return int.MaxValue;
 	}
 
 	internal static unsafe uint* MaxOfUInts(uint* _Left, uint* _Right)
@@ -540,7 +540,7 @@ internal partial class Module1
 
 	internal static unsafe uint GetAllocatorMaxSize(std.allocator<sbyte>* _Al)
 	{
-		return 4294967295u;
+		return uint.MaxValue;
 	}
 
 	internal static unsafe uint* MinOfUInts(uint* _Left, uint* _Right)
@@ -698,8 +698,7 @@ internal partial class Module1
 		ctrlHexView.SelectionColor = color;
 		ctrlHexView.AppendText(text);
 		// Restores the default colour so text added later is not tinted.
-		Color foreColor = ctrlHexView.ForeColor;
-		ctrlHexView.SelectionColor = foreColor;
+		ctrlHexView.SelectionColor = ctrlHexView.ForeColor;
 		ctrlHexView.MaxLength = ctrlHexView.TextLength;
 	}
 

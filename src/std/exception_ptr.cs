@@ -17,13 +17,13 @@ namespace std
         [SpecialName]
         public static void CopyExceptionPtr(exception_ptr* destination, exception_ptr* source)
         {
-            Module1.__ExceptionPtrCopy((void*)destination, (void*)source);
+            Module1.__ExceptionPtrCopy(destination, source);
         }
 
         [SpecialName]
         public static void DestroyExceptionPtr(exception_ptr* target)
         {
-            Module1.__ExceptionPtrDestroy((void*)target);
+            Module1.__ExceptionPtrDestroy(target);
         }
     }
 }
