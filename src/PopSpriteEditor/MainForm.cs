@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Windows.Forms;
-
-using System.Security.Cryptography;
-
-
-using System.Runtime;
-using System.Runtime.ExceptionServices;
-
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace PopSpriteEditor
 {
@@ -62,17 +55,17 @@ namespace PopSpriteEditor
                 if (ctrlListSprites.Items.Count <= spriteID)
                 {
                     spriteID = (ushort)(ctrlListSprites.Items.Count - 1);
-                    ctrlNumericGoto.Value = (decimal)spriteID;
+                    ctrlNumericGoto.Value = spriteID;
                 }
 
                 // Setting FocusedItem as well as Selected keeps the right-click check in
                 // ctrlListSprites_MouseClick, which reads FocusedItem, in step with the selection.
-                ctrlListSprites.FocusedItem = ctrlListSprites.Items[(int)spriteID];
-                ctrlListSprites.Items[(int)spriteID].Selected = true;
+                ctrlListSprites.FocusedItem = ctrlListSprites.Items[spriteID];
+                ctrlListSprites.Items[spriteID].Selected = true;
 
                 ctrlListSprites.SelectedItems[0].Selected = true;
                 ctrlListSprites.Select();
-                ctrlListSprites.EnsureVisible((int)spriteID);
+                ctrlListSprites.EnsureVisible(spriteID);
             }
         }
 
