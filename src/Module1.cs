@@ -424,33 +424,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsLargeString(std._String_val* b)
 	{
-		int result;
 		// A capacity field (offset 20) of 16 or more means the first word points to heap
 		// characters. Below that, the characters sit inline at the start of the object.
-		if (16u > *(uint*)((byte*)b + 20))
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return *(uint*)((byte*)b + 20) >= 16u;
 	}
 
 	internal static unsafe sbyte* GetStringValPointer(std._String_val* b)
 	{
 		sbyte* result = (sbyte*)b;
-		int num;
-		if (16u > *(uint*)((byte*)b + 20))
-		{
-			num = 0;
-		}
-		else
-		{
-			num = 1;
-		}
-		if ((byte)num != 0)
+		if (*(uint*)((byte*)b + 20) >= 16u)
 		{
 			result = *(sbyte**)b;
 		}
@@ -1021,16 +1003,7 @@ internal partial class Module1
 	internal static unsafe sbyte* GetStringData(std.basic_string* b)
 	{
 		sbyte* result = (sbyte*)b;
-		int num;
-		if (16u > *(uint*)((byte*)b + 20))
-		{
-			num = 0;
-		}
-		else
-		{
-			num = 1;
-		}
-		if ((byte)num != 0)
+		if (*(uint*)((byte*)b + 20) >= 16u)
 		{
 			result = *(sbyte**)b;
 		}
@@ -1040,16 +1013,7 @@ internal partial class Module1
 	internal static unsafe sbyte* GetStringCharAt(std.basic_string* b, uint _Off)
 	{
 		sbyte* result = (sbyte*)b;
-		int num;
-		if (16u > *(uint*)((byte*)b + 20))
-		{
-			num = 0;
-		}
-		else
-		{
-			num = 1;
-		}
-		if ((byte)num != 0)
+		if (*(uint*)((byte*)b + 20) >= 16u)
 		{
 			result = *(sbyte**)b;
 		}
@@ -1076,16 +1040,7 @@ internal partial class Module1
 	{
 		uint num = (uint)(*(int*)((byte*)_Right + 16));
 		sbyte* ptr = (sbyte*)_Right;
-		int num2;
-		if (16u > *(uint*)((byte*)_Right + 20))
-		{
-			num2 = 0;
-		}
-		else
-		{
-			num2 = 1;
-		}
-		if ((byte)num2 != 0)
+		if (*(uint*)((byte*)_Right + 20) >= 16u)
 		{
 			ptr = *(sbyte**)_Right;
 		}
@@ -1184,16 +1139,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool HasEditBufferCapacity(std.vector<EditBuffer>* b)
 	{
-		int result;
-		if (*(int*)((byte*)b + 8) == *(int*)((byte*)b + 4))
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return *(int*)((byte*)b + 8) != *(int*)((byte*)b + 4);
 	}
 
 	internal static unsafe CSprite.DATA** GetSpriteDataBeginRef(std._Vector_alloc<CSprite.DATA>* b)
@@ -1229,16 +1175,7 @@ internal partial class Module1
 	internal static unsafe sbyte* GetStringValPointerConst(std._String_val* b)
 	{
 		sbyte* result = (sbyte*)b;
-		int num;
-		if (16u > *(uint*)((byte*)b + 20))
-		{
-			num = 0;
-		}
-		else
-		{
-			num = 1;
-		}
-		if ((byte)num != 0)
+		if (*(uint*)((byte*)b + 20) >= 16u)
 		{
 			result = *(sbyte**)b;
 		}
@@ -1259,16 +1196,7 @@ internal partial class Module1
 	internal static unsafe void ResizeString(std.basic_string* b, uint _Newsize)
 	{
 		sbyte* ptr = (sbyte*)b;
-		int num;
-		if (16u > *(uint*)((byte*)b + 20))
-		{
-			num = 0;
-		}
-		else
-		{
-			num = 1;
-		}
-		if ((byte)num != 0)
+		if (*(uint*)((byte*)b + 20) >= 16u)
 		{
 			ptr = *(sbyte**)b;
 		}
