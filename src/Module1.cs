@@ -286,16 +286,7 @@ internal partial class Module1
 		{
 			return false;
 		}
-		bool result;
-		if ((int)fread((void*)buffer, (uint)size, (uint)number, fp) >= number)
-		{
-			result = true;
-		}
-		else
-		{
-			result = false;
-		}
-		return result;
+		return (int)fread(buffer, (uint)size, (uint)number, fp) >= number;
 	}
 
 	/// <summary>
